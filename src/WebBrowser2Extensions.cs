@@ -137,6 +137,21 @@ namespace BaKanoActPerception
   }
 
   /// <summary>
+  /// Win32 のメッセージ構造体 (IOleControl.OnMnemonic 用)
+  /// </summary>
+  [StructLayout(LayoutKind.Sequential)]
+  public struct MSG
+  {
+    public IntPtr hwnd;
+    public uint message;
+    public IntPtr wParam;
+    public IntPtr lParam;
+    public uint time;
+    public int pt_x;
+    public int pt_y;
+  }
+
+  /// <summary>
   /// ComImport marks this as an existing COM interface; the Guid and member order must match it.
   /// </summary>
   [ComImport(), Guid("B196B288-BAB4-101A-B69C-00AA00341D07"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
