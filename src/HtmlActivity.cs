@@ -160,9 +160,9 @@ namespace BaKanoActPerception
     {
       int nReturn = 0;
       String sRegex = "";
-      // Unlike the type check, this pattern has only the Japanese phrase, so English level-ups
-      // yield level 0.
       sRegex += @"レベル ""([0-9]*?)"" になりました。";
+      // 英語版対応 (一致しなかった側のグループは空文字になる)
+      sRegex += @"|became Lev\.""([0-9]*?)""\.";
 
       Regex r = new Regex(sRegex, RegexOptions.Singleline | RegexOptions.IgnoreCase);
       MatchCollection mc = r.Matches(m_sHTML);
@@ -170,7 +170,7 @@ namespace BaKanoActPerception
       if (mc.Count == 0) {
         return nReturn;
       }
-      Int32.TryParse(mc[0].Groups[1].Value, out nReturn);
+      Int32.TryParse(mc[0].Groups[1].Value + mc[0].Groups[2].Value, out nReturn);
 
       return nReturn;
     }
