@@ -55,7 +55,7 @@ namespace BaKanoActPerception.Tests
     [Fact]
     public void PageWithoutTheFiguresReturnsFalse()
     {
-      // bare LF where the level and money patterns need CRLF
+      // the stand-in page with its markers renamed, and bare LF where the level and money patterns need CRLF
       HtmlDashboard hd = new HtmlDashboard(ReadPage().Replace("\r\n", "\n").Replace("bb_", "xx_").Replace("url(", "x(").Replace("H1", "H2"));
       int nNumber = 0;
       String sText = "";
