@@ -188,8 +188,10 @@ namespace BaKanoActPerception
     {
       string sPath = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\html\\dashboard.html";
       StreamWriter sw = new StreamWriter(sPath, false, Encoding.UTF8);
+      TextWriter oOut = Console.Out;
       Console.SetOut(sw);
       Console.WriteLine(m_sHTML);
+      Console.SetOut(oOut);
       sw.Dispose();
     }
   }
