@@ -25,9 +25,9 @@ namespace BaKanoActPerception
     {
       // Group 1 is the numeric user id, group 2 the rest of the profile path; only the first match
       // is used.
-      String regableURL = "<DIV class=bb_bt_sidebar><A href=\"/user/([0-9]*?)/([^\"]*?)\">View as another</A></DIV></DIV>";
+      String sRegex = "<DIV class=bb_bt_sidebar><A href=\"/user/([0-9]*?)/([^\"]*?)\">View as another</A></DIV></DIV>";
 
-      Regex r = new Regex(regableURL, System.Text.RegularExpressions.RegexOptions.Singleline | System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+      Regex r = new Regex(sRegex, RegexOptions.Singleline | RegexOptions.IgnoreCase);
       MatchCollection mc = r.Matches(m_sHTML);
 
       if (mc.Count == 0) {
@@ -49,9 +49,9 @@ namespace BaKanoActPerception
     {
       // Group 1 is whatever sits between "url" and the first slash, so the id is group 2, not
       // group 1.
-      String regableURL = @"url([^/]*)/profile_images/user/([0-9]*?)/";
+      String sRegex = @"url([^/]*)/profile_images/user/([0-9]*?)/";
 
-      Regex r = new Regex(regableURL, RegexOptions.Singleline | RegexOptions.IgnoreCase);
+      Regex r = new Regex(sRegex, RegexOptions.Singleline | RegexOptions.IgnoreCase);
       MatchCollection mc = r.Matches(m_sHTML);
 
       if (mc.Count == 0) {
@@ -123,9 +123,9 @@ namespace BaKanoActPerception
         return false;
       }
       String sNum = mc[0].Groups[2].Value;
-        // Thousands separators are removed first, so "1,234" parses to 1234; values beyond Int32
-        // leave nMoney at 0.
-        Int32.TryParse(sNum.Replace(",", ""), out nMoney);
+      // Thousands separators are removed first, so "1,234" parses to 1234; values beyond Int32
+      // leave nMoney at 0.
+      Int32.TryParse(sNum.Replace(",", ""), out nMoney);
       return true;
     }
 
@@ -186,7 +186,7 @@ namespace BaKanoActPerception
     // htmlテキストファイル
     public void DebugOutputHtml()
     {
-      string sPath = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\html\\dashboard.html";
+      string sPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\html\\dashboard.html";
       StreamWriter sw = new StreamWriter(sPath, false, Encoding.UTF8);
       TextWriter oOut = Console.Out;
       Console.SetOut(sw);
