@@ -244,28 +244,28 @@ namespace BaKanoActPerception
         nQuality = 5;
         // Month is stored with quality 5, the year-only format, while week gets 4, the month
         // format.
-        rTime = DateTime.Now.AddMonths((-nTime));
+        rTime = DateTime.Now.AddMonths(-nTime);
       }
       else if (sKey == "week" || sKey == "weeks") {
         nQuality = 4;
         // Twelve "weeks" becomes 84 days back.
-        rTime = DateTime.Now.AddDays((-nTime*7));
+        rTime = DateTime.Now.AddDays(-nTime*7);
       }
       else if (sKey == "day" || sKey == "days") {
         nQuality = 3;
-        rTime = DateTime.Now.AddDays((-nTime));
+        rTime = DateTime.Now.AddDays(-nTime);
       }
       else if (sKey == "hour" || sKey == "hours") {
         nQuality = 2;
-        rTime = DateTime.Now.AddHours((-nTime));
+        rTime = DateTime.Now.AddHours(-nTime);
       }
       else if (sKey == "min" || sKey == "mins") {
         nQuality = 1;
-        rTime = DateTime.Now.AddMinutes((-nTime));
+        rTime = DateTime.Now.AddMinutes(-nTime);
       }
       else if (sKey == "sec" || sKey == "secs") {
         nQuality = 0;
-        rTime = DateTime.Now.AddSeconds((-nTime));
+        rTime = DateTime.Now.AddSeconds(-nTime);
       }
       // Returns false even after setting the time, so callers cannot use the result to tell
       // success from no match.
