@@ -20,7 +20,7 @@ namespace BaKanoActPerception
             // バックグラウンドを設定。
             Bitmap tmpBitmap = new Bitmap(BaKanoActPerception.Properties.Resources.BackGround);
             // Same colour as the form's TransparencyKey (Fuchsia), so change both together.
-            tmpBitmap.MakeTransparent(Color.FromArgb(255, 0, 255));
+            tmpBitmap.MakeTransparent(Color.Fuchsia);
             BackgroundImage = tmpBitmap;
 
             // フォームの透明度を設定。
@@ -30,7 +30,7 @@ namespace BaKanoActPerception
         /// <summary>
         /// クリックイベントハンドラ
         /// </summary>
-        /// <param name="sender">Objec tクラスのインスタンス</param>
+        /// <param name="sender">Object クラスのインスタンス</param>
         /// <param name="e">EventArgs のインスタンス</param>
         private void DlgNotify_Click(object sender, EventArgs e)
         {
@@ -59,7 +59,7 @@ namespace BaKanoActPerception
         /// <summary>
         /// リンククリックイベントハンドラ
         /// </summary>
-        /// <param name="sender">Objec tクラスのインスタンス</param>
+        /// <param name="sender">Object クラスのインスタンス</param>
         /// <param name="e">LinkLabelLinkClickedEventArgs イベントクラス</param>
         private void LinkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
