@@ -90,13 +90,7 @@ namespace BaKanoActPerception.Tests
     {
       String sPath = Path.Combine(Path.GetDirectoryName(typeof(HtmlDashboard).Assembly.Location), "html", "dashboard.html");
       File.Delete(sPath);
-      TextWriter oOut = Console.Out;
-      try {
-        new HtmlDashboard("<HTML>ダッシュボード</HTML>").DebugOutputHtml();
-      }
-      finally {
-        Console.SetOut(oOut);
-      }
+      new HtmlDashboard("<HTML>ダッシュボード</HTML>").DebugOutputHtml();
       Assert.Equal("<HTML>ダッシュボード</HTML>" + Environment.NewLine, File.ReadAllText(sPath));
     }
   }
